@@ -155,6 +155,9 @@ namespace Reflex_TwoHand_jumper_
                 // score_counter.
                 score_count_helper1 = timer_count;
             }
+            // With no target lit, a press matches no target, so it adds no points.
+            else
+                Target_Select = -1;
         }
         //scorer
         private void score_counter()
