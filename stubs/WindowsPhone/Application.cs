@@ -55,11 +55,12 @@ namespace System.Windows
             foreach (var child in xaml.Elements())
             {
                 var local = child.Name.LocalName;
-                var slot = local.Contains('.') ? type.GetProperty(local.Split('.').Last())
+                var isPropertyElement = local.Contains('.');
+                var slot = isPropertyElement ? type.GetProperty(local.Split('.').Last())
                     : type.GetProperty("Children") ?? type.GetProperty("Content");
                 if (slot == null)
                     continue; // layout, such as a Grid's row and column definitions
-                var values = local.Contains('.') ? child.Elements() : new[] { child };
+                var values = isPropertyElement ? child.Elements() : new[] { child };
                 foreach (var value in values.Select(x => Build(x, Activator.CreateInstance(
                     typeof(Application).Assembly.GetTypes().Single(t => t.Name == x.Name.LocalName)), component, names)))
                 {
