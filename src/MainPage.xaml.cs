@@ -29,7 +29,7 @@ namespace Reflex_TwoHand_jumper_
         /// Game state: 2 means idle or no game, 0 means waiting for a jump press, and 1 means a
         /// target is lit and waiting to be hit.
         /// </summary>
-        static int button_act_helper = 2;
+        static int game_state = 2;
         /// <summary>
         /// Counts start presses since the last jump press. Two such presses during a game abort it.
         /// </summary>
@@ -53,10 +53,10 @@ namespace Reflex_TwoHand_jumper_
             game_killswitch++;
             
             // This only runs from idle. Pressing start mid-game does not restart the round state.
-            if(button_act_helper==2)
+            if(game_state==2)
             {
                 game_killswitch = 0;
-                button_act_helper = 0;
+                game_state = 0;
                 game_ongoing = 0;
             }
                
@@ -69,7 +69,7 @@ namespace Reflex_TwoHand_jumper_
             if (game_killswitch == 2 && game_ongoing == 1)
             {
                 reset();
-                button_act_helper = 2;
+                game_state = 2;
                 MessageBox.Show("Game aborted");
             }
 
@@ -146,10 +146,10 @@ namespace Reflex_TwoHand_jumper_
         /// </summary>
         private void tar_press_act()
         {
-            if (button_act_helper == 1)
+            if (game_state == 1)
             {
                 rectangle.Fill = new SolidColorBrush(Colors.Transparent);
-                button_act_helper = 0;
+                game_state = 0;
                 last_targetblank();
                 // Records the tick of the press. score_counter reads this, so it must run before
                 // score_counter.
@@ -440,7 +440,7 @@ namespace Reflex_TwoHand_jumper_
         {
             test_counter = 0;
             timer_count = 0;
-            button_act_helper=2;
+            game_state=2;
             score_count = 0;
             score_count_helper0 = 0;
             score_count_helper1 = 0;
@@ -459,15 +459,15 @@ namespace Reflex_TwoHand_jumper_
         private void Jbutton_Click(object sender, RoutedEventArgs e)
         {
             // Only in the idle state.
-            if (button_act_helper == 2)//as soon as user activate game, previous paused objects shouldn't flash
+            if (game_state == 2)//as soon as user activate game, previous paused objects shouldn't flash
                 rectangle.Fill = new SolidColorBrush(Colors.Transparent);
 
             // A jump press only lights a target when none is lit. Presses while a target is lit
             // are ignored.
-            if (button_act_helper == 0)//button functions this ticket to ask targe selectors to select targets
+            if (game_state == 0)//button functions this ticket to ask targe selectors to select targets
             {
                 game_ongoing = 1;
-                button_act_helper = 1;
+                game_state = 1;
                 target_selector();
                 target_activate();
                 // Counts this jump press. The 21st press ends the game.
@@ -488,7 +488,7 @@ namespace Reflex_TwoHand_jumper_
                     MessageBox.Show("end of test set");
                     MessageBox.Show(score.ToString());
                     reset();
-                    button_act_helper = 2;
+                    game_state = 2;
 
                 }
 
