@@ -137,8 +137,8 @@ namespace Reflex_TwoHand_jumper_
         /// <summary>
         /// Target buttonss allgo
         /// </summary>
-        static int score_count_helper0;
-        static int score_count_helper1;
+        static int reaction_ticks;
+        static int press_tick;
 
         /// <summary>
         /// Any target press ends the lit state, whether or not it was the right one. So a wrong
@@ -153,7 +153,7 @@ namespace Reflex_TwoHand_jumper_
                 last_targetblank();
                 // Records the tick of the press. score_counter reads this, so it must run before
                 // score_counter.
-                score_count_helper1 = timer_count;
+                press_tick = timer_count;
             }
             // With no target lit, a press matches no target, so it adds no points.
             else
@@ -168,11 +168,11 @@ namespace Reflex_TwoHand_jumper_
             score_count = 0;
             // Overwrites the lit-time tick with the reaction time in ticks. The next jump press
             // sets it again.
-            score_count_helper0 = score_count_helper1 - score_count_helper0;
-            if (score_count_helper0 < 20)//All counter number goes down until it reaches 0
+            reaction_ticks = press_tick - reaction_ticks;
+            if (reaction_ticks < 20)//All counter number goes down until it reaches 0
             {
                 score_count+=10000;//1000 points for every tick under 20; a tick is 50 miliseconds, so 20 ticks map out to 1 sec
-                for (int i = 20; i > score_count_helper0; i--)
+                for (int i = 20; i > reaction_ticks; i--)
                     score_count += 1000;
 
             }
@@ -442,8 +442,8 @@ namespace Reflex_TwoHand_jumper_
             timer_count = 0;
             game_state=2;
             score_count = 0;
-            score_count_helper0 = 0;
-            score_count_helper1 = 0;
+            reaction_ticks = 0;
+            press_tick = 0;
             score = 0;
             // Uses Last_target, which reset does not clear, so the last lit target gets blanked.
             last_targetblank();
@@ -473,7 +473,7 @@ namespace Reflex_TwoHand_jumper_
                 // Counts this jump press. The 21st press ends the game.
                 test_counter++;
                 // Marks the tick the target lit, for the reaction time.
-                score_count_helper0 = timer_count;
+                reaction_ticks = timer_count;
                 // Any jump press restarts the abort count, so aborting needs two start presses in
                 // a row.
                 game_killswitch = 0;
